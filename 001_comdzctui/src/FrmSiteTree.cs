@@ -248,12 +248,8 @@ namespace com.dz.ct.ui
                 }
 
                 if (t == null) return;
-                // Only the first thread per id is stored; when an entry exists the new thread
-                // still starts but is not stored, so stop aborts the earlier one.
-                if(!this.m_dic.ContainsKey(site_id))
-                {
-                    m_dic.Add(site_id, t);
-                }
+                // The newest thread per id is stored, so stop aborts the job started last.
+                m_dic[site_id] = t;
                 // Stored before starting so stop can find it as soon as the job runs.
                 t.Start();
             }
@@ -295,10 +291,7 @@ namespace com.dz.ct.ui
                 cm.SendMsg += new SendMsgEventHandler(this.DisplayMsg);
 
                 System.Threading.Thread t = new System.Threading.Thread(new System.Threading.ThreadStart(cm.StartCollectBook));
-                if (!this.m_dic.ContainsKey(site_id))
-                {
-                    m_dic.Add(site_id, t);
-                }
+                m_dic[site_id] = t;
                 t.Start();
             }
         }
@@ -322,10 +315,7 @@ namespace com.dz.ct.ui
                 cm.SendMsg += new SendMsgEventHandler(this.DisplayMsg);
 
                 System.Threading.Thread t = new System.Threading.Thread(new System.Threading.ThreadStart(cm.StartCollectReview));
-                if (!this.m_dic.ContainsKey(site_id))
-                {
-                    m_dic.Add(site_id, t);
-                }
+                m_dic[site_id] = t;
                 t.Start();
             }
         }
@@ -379,10 +369,7 @@ namespace com.dz.ct.ui
                 }
 
                 if (t == null) return;
-                if (!this.m_dic.ContainsKey(site_id))
-                {
-                    m_dic.Add(site_id, t);
-                }
+                m_dic[site_id] = t;
                 t.Start();
             }
         }
@@ -404,10 +391,7 @@ namespace com.dz.ct.ui
             cm.SendMsg += new SendMsgEventHandler(this.DisplayMsg);
 
             System.Threading.Thread t = new System.Threading.Thread(new System.Threading.ThreadStart(cm.StartDownLoadImage));
-            if (!this.m_dic.ContainsKey(site_id))
-            {
-                m_dic.Add(site_id, t);
-            }
+            m_dic[site_id] = t;
             t.Start();
         }
         private void tlsm_search_chapter_Click(object sender, EventArgs e)
@@ -430,10 +414,7 @@ namespace com.dz.ct.ui
                 cm.SendMsg += new SendMsgEventHandler(this.DisplayMsg);
 
                 System.Threading.Thread t = new System.Threading.Thread(new System.Threading.ThreadStart(cm.StartGoogleSearch));
-                if (!this.m_dic.ContainsKey(site_id))
-                {
-                    m_dic.Add(site_id, t);
-                }
+                m_dic[site_id] = t;
                 t.Start();
             }
         }

@@ -13,7 +13,7 @@ namespace com.dz.ct.business
     public abstract class CollectManager
     {
         //搜索结果的规则, 百度和谷歌相同
-        private const string SearchRule = @"<h3><a href=""(?<url>[^""]+)"">(?<name>[^<]+)</a></h3>";
+        private static readonly Regex SearchRule = new Regex(@"<h3><a href=""(?<url>[^""]+)"">(?<name>[^<]+)</a></h3>");
 
         protected DBManager m_db_manager = new DBManager();
 
@@ -131,7 +131,7 @@ namespace com.dz.ct.business
             int bookId = Convert.ToInt32(book["bookId"]);
             string bookName = book["bookName"].ToString();
             int count = 0;
-            foreach (Match m in new Regex(SearchRule).Matches(page))
+            foreach (Match m in SearchRule.Matches(page))
             {
                 string title = m.Groups["name"].Value;
                 if (!title.StartsWith(bookName) || title.Length == bookName.Length) continue;

@@ -105,6 +105,8 @@ namespace Tests
             FrmOutPut output = (FrmOutPut)Array.Find(main.MdiChildren, f => f is FrmOutPut);
             TextBox total = (TextBox)Field(output, "txtTotalInfo");
             TextBox detail = (TextBox)Field(output, "txtDetailInfo");
+            int writer = 0;
+            detail.TextChanged += (s, a) => writer = Thread.CurrentThread.ManagedThreadId;
             Call(tree, "DisplayMsg", null, new SendMsgEventArgs(MsgType.TOTALINFO, "start"));
             Thread job = new Thread(() => Call(tree, "DisplayMsg", null, new SendMsgEventArgs(MsgType.DETAILINFO, "item")));
             job.Start();
@@ -112,6 +114,7 @@ namespace Tests
             Application.DoEvents();
             Assert.Equal("start\r\n\r\n", total.Text);
             Assert.Equal("item\r\n\r\n", detail.Text);
+            Assert.Equal(Thread.CurrentThread.ManagedThreadId, writer);
         }
 
         [Fact]

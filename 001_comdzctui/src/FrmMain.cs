@@ -25,15 +25,9 @@ namespace com.dz.ct.ui
             this.LayoutMdi(MdiLayout.TileVertical);
         }
 
-        // Mono's controls hang when a job's thread writes to them, so messages are passed on on the
-        // window's own thread, in the order they came.
         private void DisplayMsg(object sender, SendMsgEventArgs e)
         {
-            if (this.InvokeRequired)
-            {
-                this.BeginInvoke(new SendMsgEventHandler(this.DisplayMsg), sender, e);
-            }
-            else if (SendMsg != null)
+            if (SendMsg != null)
             {
                 SendMsg(sender, e);
             }

@@ -19,6 +19,13 @@ namespace com.dz.ct.ui
         }
         private void DisplayMsg(object sender, com.dz.ct.business.SendMsgEventArgs e)
         {
+            // Jobs send from their own threads; the text boxes are written on the window's thread,
+            // in the order the messages came.
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new com.dz.ct.business.SendMsgEventHandler(DisplayMsg), sender, e);
+                return;
+            }
             // TOTALINFO goes to the upper pane and every other type to the lower one; each message
             // is followed by a blank line.
             if (e.MsgType == com.dz.ct.business.MsgType.TOTALINFO)

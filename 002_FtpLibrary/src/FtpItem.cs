@@ -86,15 +86,17 @@ namespace FtpLibrary
         {
             FtpItem item = FtpListParse.ParseListLine(rawLine, listingType);
             // With no subscribers, the parsed item is returned as is and keeps the system the
-            // parser gave it.
-            if (itemParseHandler == null)
+            // parser gave it. The handlers are read once, so one removed meanwhile is not called
+            // as null.
+            FtpItemParseEventHandler handler = itemParseHandler;
+            if (handler == null)
             {
                 return item;
             }
             FtpItemParseEventArgs e = new FtpItemParseEventArgs(rawLine, item);
             // The event is static, so the sender is null; handlers share one args object and the
             // last one to set Item wins.
-            itemParseHandler(null, e);
+            handler(null, e);
             if (e.Item == null)
             {
                 // A handler can drop a line by setting Item to null, so Parse may return null and

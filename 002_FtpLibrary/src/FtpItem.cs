@@ -105,9 +105,8 @@ namespace FtpLibrary
             }
             if (e.Item != item)
             {
-                // A handler that swaps in its own item gets it marked Custom, which sets the
-                // origin system and leaves the entry type as it was.
-                e.Item.ItemType = FtpItemSystem.Custom;
+                // A handler that swaps in its own item gets it marked Custom.
+                e.Item.ItemSystem = FtpItemSystem.Custom;
             }
             return e.Item;
         }
@@ -141,7 +140,7 @@ namespace FtpLibrary
             }
         }
 
-        internal FtpItemSystem ItemType
+        internal FtpItemSystem ItemSystem
         {
             get
             {

@@ -122,11 +122,10 @@ namespace com.dz.ct.ui
             {
                 this.tlsm_review.Enabled = true;
                 this.tlsm_book_collect.Enabled = true;
-                this.tlsm_review.Enabled = true;
                 // Stop is offered only while m_dic holds the node's id. Entries are never removed
                 // in this class, so this only shows a job was started, not that it still runs.
                 // Convert.ToInt32 throws if Name is not numeric.
-                if (this.treeSite.SelectedNode.Name != null && m_dic.ContainsKey(Convert.ToInt32(this.treeSite.SelectedNode.Name.ToString())))
+                if (this.treeSite.SelectedNode.Name != null && m_dic.ContainsKey(Convert.ToInt32(this.treeSite.SelectedNode.Name)))
                 {
                     this.tlsm_collect_stop.Enabled = true;
                 }
@@ -134,7 +133,7 @@ namespace com.dz.ct.ui
             else if (this.treeSite.SelectedNode.Tag.ToString().Equals("smallsiteitem"))
             {
                 this.tlsm_chapter_url.Enabled = true;
-                if (this.treeSite.SelectedNode.Name != null && m_dic.ContainsKey(Convert.ToInt32(this.treeSite.SelectedNode.Name.ToString())))
+                if (this.treeSite.SelectedNode.Name != null && m_dic.ContainsKey(Convert.ToInt32(this.treeSite.SelectedNode.Name)))
                 {
                     this.tlsm_collect_stop.Enabled = true;
                 }
@@ -156,7 +155,7 @@ namespace com.dz.ct.ui
                 // The id is put into the filter unquoted, so it matches only while siteId is
                 // numeric; "siteid" finds the siteId column because DataTable column lookup
                 // ignores case.
-                DataRow[] vs = m_ds_small_site.Tables[0].Select(string.Format("siteid={0}", this.treeSite.SelectedNode.Name.ToString()));
+                DataRow[] vs = m_ds_small_site.Tables[0].Select(string.Format("siteid={0}", this.treeSite.SelectedNode.Name));
                 if (vs != null && vs.Length > 0)
                 {
                     // The dialog result is ignored and the tree is not rebuilt here; refresh shows
@@ -184,7 +183,7 @@ namespace com.dz.ct.ui
                 int id = 0;
                 // A non-numeric Name becomes 0 and is still passed to DeleteSmallSite; a result of
                 // 0 or less shows the failure box.
-                if (!int.TryParse(this.treeSite.SelectedNode.Name.ToString(), out id)) id = 0;
+                if (!int.TryParse(this.treeSite.SelectedNode.Name, out id)) id = 0;
                 int i = this.m_db_manager.DeleteSmallSite(id);
                 if (i > 0)
                 {
@@ -207,7 +206,7 @@ namespace com.dz.ct.ui
             {
                 if(this.treeSite.SelectedNode == null || this.treeSite.SelectedNode.Name == null) return;
                 int site_id = 0;
-                if(!int.TryParse(this.treeSite.SelectedNode.Name.ToString(), out site_id)) site_id = 0;
+                if(!int.TryParse(this.treeSite.SelectedNode.Name, out site_id)) site_id = 0;
                 System.Threading.Thread t = null;
 
                 // Ids 1, 2 and 3 pick a site-specific manager and 10 a BookCollectManager; any
@@ -259,7 +258,7 @@ namespace com.dz.ct.ui
         {
             if (this.treeSite.SelectedNode == null || this.treeSite.SelectedNode.Name == null) return;
             int id = 0;
-            if (!int.TryParse(this.treeSite.SelectedNode.Name.ToString(), out id)) id = 0;
+            if (!int.TryParse(this.treeSite.SelectedNode.Name, out id)) id = 0;
             if (m_dic.ContainsKey(id))
             {
                 System.Threading.Thread t = m_dic[id];
@@ -280,12 +279,12 @@ namespace com.dz.ct.ui
             {
                 if (this.treeSite.SelectedNode == null || this.treeSite.SelectedNode.Name == null) return;
                 int site_id = 0;
-                if (!int.TryParse(this.treeSite.SelectedNode.Name.ToString(), out site_id)) site_id = 0;
+                if (!int.TryParse(this.treeSite.SelectedNode.Name, out site_id)) site_id = 0;
 
                 BookCollectManager cm = new BookCollectManager();
                 cm.BookUrl = frm.BookUrl;
                 // Only licensed nodes set ToolTipText; for other nodes ComName is empty.
-                cm.ComName = this.treeSite.SelectedNode.ToolTipText.ToString();
+                cm.ComName = this.treeSite.SelectedNode.ToolTipText;
                 cm.StartPageIndex = frm.StartPageIndex;
                 cm.EndPageIndex = frm.EndPageIndex;
                 cm.SendMsg += new SendMsgEventHandler(this.DisplayMsg);
@@ -303,7 +302,7 @@ namespace com.dz.ct.ui
             if (dr == DialogResult.OK)
             {
                 int site_id = 0;
-                if (!int.TryParse(this.treeSite.SelectedNode.Name.ToString(), out site_id)) site_id = 0;
+                if (!int.TryParse(this.treeSite.SelectedNode.Name, out site_id)) site_id = 0;
                 if (this.treeSite.SelectedNode == null || this.treeSite.SelectedNode.Name == null) return;
 
                 BookCollectManager cm = new BookCollectManager();
@@ -311,7 +310,7 @@ namespace com.dz.ct.ui
                 // BindSiteList.
                 cm.SiteId = site_id;
                 cm.BookSQL = frm.BookSQL;
-                cm.ComName = this.treeSite.SelectedNode.ToolTipText.ToString();
+                cm.ComName = this.treeSite.SelectedNode.ToolTipText;
                 cm.SendMsg += new SendMsgEventHandler(this.DisplayMsg);
 
                 System.Threading.Thread t = new System.Threading.Thread(new System.Threading.ThreadStart(cm.StartCollectReview));
@@ -323,10 +322,10 @@ namespace com.dz.ct.ui
         private void tlsm_chapter_url_Click(object sender, EventArgs e)
         {
             int site_id = 0;
-            if (!int.TryParse(this.treeSite.SelectedNode.Name.ToString(), out site_id)) site_id = 0;
+            if (!int.TryParse(this.treeSite.SelectedNode.Name, out site_id)) site_id = 0;
             // The site's list URL prefills the dialog; with no matching row in Tables[0] nothing
             // is shown.
-            DataRow[] dw =  m_ds_small_site.Tables[0].Select(string.Format("siteid={0}",this.treeSite.SelectedNode.Name.ToString()));
+            DataRow[] dw =  m_ds_small_site.Tables[0].Select(string.Format("siteid={0}",this.treeSite.SelectedNode.Name));
             if (dw == null || dw.Length == 0) return;
 
             FrmBook frm =  new FrmBook(dw[0]["bookListUrl"].ToString());
@@ -384,10 +383,10 @@ namespace com.dz.ct.ui
             // keyed by site id like the other jobs.
             if (this.treeSite.SelectedNode == null || this.treeSite.SelectedNode.Name == null) return;
             int site_id = 0;
-            if (!int.TryParse(this.treeSite.SelectedNode.Name.ToString(), out site_id)) site_id = 0;
+            if (!int.TryParse(this.treeSite.SelectedNode.Name, out site_id)) site_id = 0;
 
             BookCollectManager cm = new BookCollectManager();
-            cm.ComName = this.treeSite.SelectedNode.ToolTipText.ToString();
+            cm.ComName = this.treeSite.SelectedNode.ToolTipText;
             cm.SendMsg += new SendMsgEventHandler(this.DisplayMsg);
 
             System.Threading.Thread t = new System.Threading.Thread(new System.Threading.ThreadStart(cm.StartDownLoadImage));
@@ -402,7 +401,7 @@ namespace com.dz.ct.ui
             {
                 if (this.treeSite.SelectedNode == null || this.treeSite.SelectedNode.Name == null) return;
                 int site_id = 0;
-                if (!int.TryParse(this.treeSite.SelectedNode.Name.ToString(), out site_id)) site_id = 0;
+                if (!int.TryParse(this.treeSite.SelectedNode.Name, out site_id)) site_id = 0;
 
                 // ThreadCount and BookSQL come from the config dialog; SiteId and ComName come
                 // from the selected node.
@@ -410,7 +409,7 @@ namespace com.dz.ct.ui
                 cm.SiteId = site_id;
                 cm.BookSQL = frm.BookSQL;
                 cm.ThreadCount = frm.ThreadCount;
-                cm.ComName = this.treeSite.SelectedNode.ToolTipText.ToString();
+                cm.ComName = this.treeSite.SelectedNode.ToolTipText;
                 cm.SendMsg += new SendMsgEventHandler(this.DisplayMsg);
 
                 System.Threading.Thread t = new System.Threading.Thread(new System.Threading.ThreadStart(cm.StartGoogleSearch));

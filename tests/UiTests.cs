@@ -120,7 +120,7 @@ namespace Tests
         [Fact]
         public void StopAbortsTheNewestJobOfTheSite()
         {
-            Dictionary<int, Thread> jobs = (Dictionary<int, Thread>)Field(tree, "m_dic");
+            Dictionary<int, Thread> jobs = (Dictionary<int, Thread>)Field(tree, "m_dic_thread");
             Click("tlsm_icon_down_Click", "0");
             Thread first = jobs[0];
             Click("tlsm_icon_down_Click", "0");

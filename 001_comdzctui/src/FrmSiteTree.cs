@@ -13,7 +13,7 @@ namespace com.dz.ct.ui
         //小说站点列表
         DataSet m_ds_small_site = null;
         //正在运行线程队列
-        Dictionary<int, System.Threading.Thread> m_dic = new Dictionary<int, System.Threading.Thread>();
+        Dictionary<int, System.Threading.Thread> m_dic_thread = new Dictionary<int, System.Threading.Thread>();
 
         public FrmSiteTree()
         {
@@ -48,7 +48,7 @@ namespace com.dz.ct.ui
             big_site_root.SelectedImageIndex = 1;
             root.Nodes.Add(big_site_root);
 
-            // Licensed sites are fixed here rather than loaded; their Name ids also serve as m_dic
+            // Licensed sites are fixed here rather than loaded; their Name ids also serve as m_dic_thread
             // keys.
             TreeNode big_site_item = new TreeNode("起点");
             big_site_item.Tag = "bigsiteitem";
@@ -122,10 +122,10 @@ namespace com.dz.ct.ui
             {
                 this.tlsm_review.Enabled = true;
                 this.tlsm_book_collect.Enabled = true;
-                // Stop is offered only while m_dic holds the node's id. Entries are never removed
+                // Stop is offered only while m_dic_thread holds the node's id. Entries are never removed
                 // in this class, so this only shows a job was started, not that it still runs.
                 // Convert.ToInt32 throws if Name is not numeric.
-                if (this.treeSite.SelectedNode.Name != null && m_dic.ContainsKey(Convert.ToInt32(this.treeSite.SelectedNode.Name)))
+                if (this.treeSite.SelectedNode.Name != null && m_dic_thread.ContainsKey(Convert.ToInt32(this.treeSite.SelectedNode.Name)))
                 {
                     this.tlsm_collect_stop.Enabled = true;
                 }
@@ -133,7 +133,7 @@ namespace com.dz.ct.ui
             else if (this.treeSite.SelectedNode.Tag.ToString().Equals("smallsiteitem"))
             {
                 this.tlsm_chapter_url.Enabled = true;
-                if (this.treeSite.SelectedNode.Name != null && m_dic.ContainsKey(Convert.ToInt32(this.treeSite.SelectedNode.Name)))
+                if (this.treeSite.SelectedNode.Name != null && m_dic_thread.ContainsKey(Convert.ToInt32(this.treeSite.SelectedNode.Name)))
                 {
                     this.tlsm_collect_stop.Enabled = true;
                 }
@@ -155,13 +155,13 @@ namespace com.dz.ct.ui
                 // The id is put into the filter unquoted, so it matches only while siteId is
                 // numeric; "siteid" finds the siteId column because DataTable column lookup
                 // ignores case.
-                DataRow[] vs = m_ds_small_site.Tables[0].Select(string.Format("siteid={0}", this.treeSite.SelectedNode.Name));
-                if (vs != null && vs.Length > 0)
+                DataRow[] dw = m_ds_small_site.Tables[0].Select(string.Format("siteid={0}", this.treeSite.SelectedNode.Name));
+                if (dw != null && dw.Length > 0)
                 {
                     // The dialog result is ignored and the tree is not rebuilt here; refresh shows
                     // any change.
                     FrmSite frm = new FrmSite();
-                    frm.m_data_row = vs[0];
+                    frm.m_data_row = dw[0];
                     frm.ShowDialog();
                 }
             }
@@ -248,7 +248,7 @@ namespace com.dz.ct.ui
 
                 if (t == null) return;
                 // The newest thread per id is stored, so stop aborts the job started last.
-                m_dic[site_id] = t;
+                m_dic_thread[site_id] = t;
                 // Stored before starting so stop can find it as soon as the job runs.
                 t.Start();
             }
@@ -259,9 +259,9 @@ namespace com.dz.ct.ui
             if (this.treeSite.SelectedNode == null || this.treeSite.SelectedNode.Name == null) return;
             int id = 0;
             if (!int.TryParse(this.treeSite.SelectedNode.Name, out id)) id = 0;
-            if (m_dic.ContainsKey(id))
+            if (m_dic_thread.ContainsKey(id))
             {
-                System.Threading.Thread t = m_dic[id];
+                System.Threading.Thread t = m_dic_thread[id];
                 if (t != null)
                 {
                     t.Abort();
@@ -290,7 +290,7 @@ namespace com.dz.ct.ui
                 cm.SendMsg += new SendMsgEventHandler(this.DisplayMsg);
 
                 System.Threading.Thread t = new System.Threading.Thread(new System.Threading.ThreadStart(cm.StartCollectBook));
-                m_dic[site_id] = t;
+                m_dic_thread[site_id] = t;
                 t.Start();
             }
         }
@@ -314,7 +314,7 @@ namespace com.dz.ct.ui
                 cm.SendMsg += new SendMsgEventHandler(this.DisplayMsg);
 
                 System.Threading.Thread t = new System.Threading.Thread(new System.Threading.ThreadStart(cm.StartCollectReview));
-                m_dic[site_id] = t;
+                m_dic_thread[site_id] = t;
                 t.Start();
             }
         }
@@ -368,7 +368,7 @@ namespace com.dz.ct.ui
                 }
 
                 if (t == null) return;
-                m_dic[site_id] = t;
+                m_dic_thread[site_id] = t;
                 t.Start();
             }
         }
@@ -390,7 +390,7 @@ namespace com.dz.ct.ui
             cm.SendMsg += new SendMsgEventHandler(this.DisplayMsg);
 
             System.Threading.Thread t = new System.Threading.Thread(new System.Threading.ThreadStart(cm.StartDownLoadImage));
-            m_dic[site_id] = t;
+            m_dic_thread[site_id] = t;
             t.Start();
         }
         private void tlsm_search_chapter_Click(object sender, EventArgs e)
@@ -413,7 +413,7 @@ namespace com.dz.ct.ui
                 cm.SendMsg += new SendMsgEventHandler(this.DisplayMsg);
 
                 System.Threading.Thread t = new System.Threading.Thread(new System.Threading.ThreadStart(cm.StartGoogleSearch));
-                m_dic[site_id] = t;
+                m_dic_thread[site_id] = t;
                 t.Start();
             }
         }
